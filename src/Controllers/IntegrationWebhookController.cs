@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using CYVITIX.Integration.Runtime.Contract.Models;
@@ -19,7 +20,7 @@ public class IntegrationWebhookController : ApiController
 
     [HttpPost("{connectionId:guid}")]
     [AllowAnonymous]
-    [ProducesResponseType(typeof(ReceiveWebhookResponse), 200)]
+    [ProducesResponseType(typeof(ReceiveWebhookResponse), StatusCodes.Status200OK)]
     public async Task<IActionResult> Receive(Guid connectionId, [FromHeader(Name = "X-CYVITIX-Signature")] string? signature, CancellationToken cancellationToken)
     {
         // Discovery runs before the body is read, so an unavailable service answers without
