@@ -1,4 +1,3 @@
-using CYVITIX.Service.Base.Constants;
 using CYVITIX.Service.Base.Models.Discovery;
 
 namespace CYVITIX.Integration.Runtime.Contract;

@@ -1,7 +1,4 @@
-using Microsoft.Extensions.Configuration;
 using ServiceRegister;
-using CYVITIX.Integration.Runtime.Contract.Services;
-using CYVITIX.Service.Base.Services.Discovery;
 
 namespace CYVITIX.Integration.Runtime.Contract;
 

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using CYVITIX.Service.Base.Constants;
 using CYVITIX.Service.Base.Models;
 using CYVITIX.Service.Base.Models.Responses;
 

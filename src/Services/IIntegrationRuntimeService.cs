@@ -1,7 +1,6 @@
 using System.ServiceModel;
 using CYVITIX.Integration.Runtime.Contract.Models;
 using ProtoBuf.Grpc;
-using CYVITIX.Service.Base.Services.Discovery;
 
 namespace CYVITIX.Integration.Runtime.Contract.Services;
 
